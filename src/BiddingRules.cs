@@ -760,7 +760,7 @@ namespace BridgeBidder
 					// 12+ points with a 5+ suit that ranks below the opening suit, holding at
 					// least 3 points in that suit, overcalls at the 2 level.
 					for (int i=0; i<4; i++)
-						if ((distribution.numCardsInSuit[i]>=5) && (hand.getPointsInSuit(i) >= 3))
+						if ((distribution.numCardsInSuit[i]>=5) && (hand.getPointsInSuit(distribution.suits[i]) >= 3))
 							if (openingBid.isHigher(new Bid(distribution.suits[i],1)))
 							{	// Returning the higher suit bid (higher and hard to respond to for opponents)
 								return new Bid(distribution.suits[i], 2, getRule("OVER_NEWSUIT"));

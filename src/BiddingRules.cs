@@ -280,9 +280,9 @@ namespace BridgeBidder
 
                     // Returning the bid
 					int level=1; 
-					// The level moves above 1 only when such a lower 4+ suit exists. Without one,
-					// every balanced 6+ response is 1NT.
-					if (has4cardholder) 
+					// With no 4+ suit ranking above the opening suit, 10-12 points gives 2NT and
+					// 13+ gives 3NT; with one, every balanced 6+ response is 1NT.
+					if (!has4cardholder) 
 						{
 							if (points>=10) level = 2;
 							if (points>=13) level = 3;

@@ -7,10 +7,10 @@ namespace BridgeBidder
     public class Bid
     {
         //Suits, the same numbers as in Card, then no trump and pass
-        public static int SPADES = 0;
-        public static int HEARTS = 1;
-        public static int DIAMONDS = 2;
-        public static int CLUBS = 3;
+        public static int SPADES = Card.SPADES;
+        public static int HEARTS = Card.HEARTS;
+        public static int DIAMONDS = Card.DIAMONDS;
+        public static int CLUBS = Card.CLUBS;
         public static int NOTRUMP = 4;
         public static int PASS = 5;
 

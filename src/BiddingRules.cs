@@ -171,13 +171,13 @@ namespace BridgeBidder
 			{
                 // Returning the opening bid
 				int level=0;
-				// 16-18 gives 1NT, 19-21 gives 2NT and 22+ gives 3NT. For example, 20 points opens
+				// 16-18 gives 1NT, 19-22 gives 2NT and 23+ gives 3NT. For example, 20 points opens
 				// 2NT.
 				if (points>=16 && points<=18) 
 					level = 1;
-				if (points>=19 && points<=21) 
+				if (points>=19 && points<=22) 
 					level = 2;
-				if (points>=22)
+				if (points>=23)
 					level = 3;
 				return new Bid(Bid.NOTRUMP, level, getRule("OPEN_NT"));
 			}

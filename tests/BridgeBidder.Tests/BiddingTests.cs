@@ -79,6 +79,8 @@ namespace BridgeBidder.Tests
             assertBid("3NT", "RESP_SUIT_TO_NT", rules.getResponseBid(hand("32", "KQ32", "KJ32", "AQ2"), opening));
             assertBid("2NT", "RESP_SUIT_TO_NT", rules.getResponseBid(hand("32", "KQ32", "KJ32", "Q32"), opening));
             assertBid("1NT", "RESP_SUIT_TO_NT", rules.getResponseBid(hand("32", "Q432", "KJ32", "Q32"), opening));
+            // A 4-card suit above the opened one keeps a 13-point hand at 1NT
+            assertBid("1NT", "RESP_SUIT_TO_NT", rules.getResponseBid(hand("K432", "32", "KJ2", "AQ32"), new Bid(Bid.HEARTS, 1)));
         }
 
         [Fact]
